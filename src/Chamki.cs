@@ -64,6 +64,36 @@ class CInternet
 }
 
 ///////////////////////////////////////////////////////////////////////////////
+// Message Class
+///////////////////////////////////////////////////////////////////////////////
+class CMsg
+{
+    // Private Fields
+    private const string caption = "Chamki";
+
+    // Public Methods
+    static public void DispInfoMsg(string msg)
+    {
+        MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+    }
+
+    static public void DispErrMsg(string msg)
+    {
+        MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+    }
+
+    static public DialogResult DispYesNoMsg(string msg)
+    {
+        return MessageBox.Show(msg, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+    }
+
+    static public DialogResult DispYesNoWarnMsg(string msg)
+    {
+        return MessageBox.Show(msg, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+    }
+}
+
+///////////////////////////////////////////////////////////////////////////////
 // Option Class
 ///////////////////////////////////////////////////////////////////////////////
 class CSessionOption
