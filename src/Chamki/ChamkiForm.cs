@@ -1152,6 +1152,32 @@ namespace Chamki {
                 this.SetStatusText("Selected items are copied to the clipboard.");
             }
         }
+
+        private unsafe void cmdImportSite(Object sender, EventArgs e)
+        {
+            CFileIO fileIo = new CFileIO();
+            bool clearExisting = false;
+            bool hostnameOnly = true;
+
+            // Cancel leaves both defaults as they are and ends the import.
+            CImportOption importOption = new CImportOption(&clearExisting, &hostnameOnly);
+            if (importOption.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
+
+            if (!fileIo.SelectFileDialog(ref CSessionOption.importInitialFolder, ref CSessionOption.importFile,
+                    "Text files (*.txt)|*.txt|All files (*.*)|*.*", true)) return;
+
+            if (fileIo.ImportSiteList(this.siteList, clearExisting, hostnameOnly, this.webBrowser) == -1)
+            {
+                CMsg.DispErrMsg(
+                    "Unable to import site list from:" + "\n\n" +
+                    CSessionOption.importFile
+                    );
+            }
+
+            // UpdateUiSite also rebuilds the count label.
+            this.AfterSiteProcess(true, false);
+            this.UpdateUiSite();
+        }
         
         private void cmdExportSite(Object sender, EventArgs e)
         {
