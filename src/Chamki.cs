@@ -166,9 +166,9 @@ class CFileIO
 
         if (dlgFileOpen.ShowDialog() == DialogResult.OK)
         {
-            // The full file path, not its folder, is stored back into initialFolder.
+            // The chosen file's folder is stored back into initialFolder.
             if (updateInitialFolder == true)
-                initialFolder = dlgFileOpen.FileName;
+                initialFolder = System.IO.Path.GetDirectoryName(dlgFileOpen.FileName);
 
             importFile = dlgFileOpen.FileName;
             return true;
@@ -459,10 +459,8 @@ class CFileIO
 
         try
         {
-            // The folder created here differs from optionFolder, so creating it does not make sure
-            // the option file's own folder exists; if that folder is missing, creating the writer
-            // throws and false is returned.
-            dirSub = dirInfo.CreateSubdirectory("ZalriZa\\Chamki");
+            // The option file's own folder is created here, so a first save finds it.
+            dirSub = System.IO.Directory.CreateDirectory(CSessionOption.optionFolder);
         }
         catch (Exception e)
         {
@@ -571,7 +569,7 @@ class CFileIO
 
         try
         {
-            dirSub = dirInfo.CreateSubdirectory("ZalriZa\\Chamki");
+            dirSub = System.IO.Directory.CreateDirectory(CSessionOption.optionFolder);
         }
         catch (Exception e)
         {

@@ -171,7 +171,7 @@ namespace Chamki
                         }
                         else
                         {
-                            dupIndex = listControlSearch.SearchUrl(this.targetListControl, this.textUrl.Text, false, true, 0, this.targetListControl.Items.Count - 1);
+                            dupIndex = listControlSearch.SearchUrl(this.targetListControl, this.textUrl.Text, false, true, 1, this.targetListControl.Items.Count - 1);
                         }
                     }
                     else if (this.currentIndex == this.targetListControl.Items.Count - 1)
