@@ -293,8 +293,8 @@ public class JobTests : Session
     {
         ChamkiForm window = Start();
         Fill(Sites(window), "http://one.example/");
-        Directory.CreateDirectory(folder);
-        string file = Path.Combine(folder, "sites.txt");
+        string source = Directory.CreateDirectory(folder + "-import").FullName;
+        string file = Path.Combine(source, "sites.txt");
         File.WriteAllLines(file, new[] { "http://two.example/", "", "http://www.ONE.example/submit", "http://three.example/" });
 
         Modal.Answer(() => Click(window, "menuSiteImport"), dialog => dialog.Press("buttonCancel"));
@@ -305,10 +305,11 @@ public class JobTests : Session
 
         Assert.Equal(new[] { "http://one.example/", "http://two.example/", "http://three.example/" }, Texts(Sites(window)));
         Assert.Equal("1 duplicate site(s) excluded.", Modal.Messages.Single());
-        Assert.Equal("http://www.ONE.example/submit", File.ReadAllLines(CSessionOption.excludedSiteList).Last());
+        Assert.Equal(new[] { "### Excluded Sites ###", "http://www.ONE.example/submit" }, File.ReadAllLines(CSessionOption.excludedSiteList));
         Assert.Equal(" 0/3  0 selected  0 checked", SiteCount(window));
         Assert.Contains("http://three.example/</SiteUrl>", File.ReadAllText(CSessionOption.siteListFile));
-        Assert.Equal(folder, CSessionOption.importInitialFolder);
+        Assert.Equal(source, CSessionOption.importInitialFolder);
+        Directory.Delete(source, true);
     }
 
     [Fact]

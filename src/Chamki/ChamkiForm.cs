@@ -121,6 +121,7 @@ namespace Chamki {
             //
             // Initialize other settings
             //
+            System.IO.Directory.CreateDirectory(CSessionOption.optionFolder);
             fileIo.WriteLineToFile(CSessionOption.excludedSiteList, "### Excluded Sites ###", false);
             // The site list is loaded before UpdateUiAll so the enable states and the count label
             // reflect the loaded items.
