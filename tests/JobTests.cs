@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -364,5 +365,34 @@ public class JobTests : Session
 
         Assert.False(window.IsDisposed);
         Assert.Equal("Ready", Status(window));
+    }
+
+    [Fact]
+    public void EveryDialogIsDisposedOnceItsCommandReturns()
+    {
+        ChamkiForm window = Start();
+        Fill(Pads(window), "http://a.example/pad.xml");
+        Fill(Sites(window), "http://one.example/");
+        Select(Pads(window), 0);
+        Select(Sites(window), 0);
+        List<Form> dialogs = new List<Form>();
+
+        Modal.Answer(() => Click(window, "menuPadAdd"), dialog =>
+            {
+                dialogs.Add(dialog);
+                dialog.Type("textUrl", "http://a.example/pad.xml");
+                dialog.Press("buttonOK");
+                dialog.Press("buttonCancel");
+            },
+            Modal.Reply("OK"));
+        Assert.Equal("The same item is exist in the list.", Modal.Messages.Single());
+
+        foreach (string[] command in new[] { new[] { "menuVersionLicense", "buttonOK" }, new[] { "menuPadEdit", "buttonCancel" },
+            new[] { "menuSiteAdd", "buttonCancel" }, new[] { "menuSiteEdit", "buttonCancel" }, new[] { "menuSiteFind", "buttonClose" },
+            new[] { "menuSiteImport", "buttonCancel" } })
+            Modal.Answer(() => Click(window, command[0]), dialog => { dialogs.Add(dialog); dialog.Press(command[1]); });
+
+        Assert.Equal(new[] { "CAdd", "CVersion", "CEdit", "CAdd", "CEdit", "CFind", "CImportOption" }, dialogs.Select(dialog => dialog.GetType().Name));
+        Assert.All(dialogs, dialog => Assert.True(dialog.IsDisposed, dialog.GetType().Name));
     }
 }

@@ -1047,6 +1047,7 @@ namespace Chamki {
         {
             CVersion version = new CVersion();
             version.ShowDialog();
+            version.Dispose();
         }
 
         private void cmdClose(Object sender, EventArgs e)
@@ -1062,6 +1063,7 @@ namespace Chamki {
 
             if (add.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 this.AfterPadProcess(true, true, true);
+            add.Dispose();
 
             return;
         }
@@ -1077,6 +1079,7 @@ namespace Chamki {
             
             if (edit.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 this.AfterPadProcess(true, true, true);
+            edit.Dispose();
 
             return;
         }
@@ -1162,7 +1165,9 @@ namespace Chamki {
 
             // Cancel leaves both defaults as they are and ends the import.
             CImportOption importOption = new CImportOption(&clearExisting, &hostnameOnly);
-            if (importOption.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
+            System.Windows.Forms.DialogResult answer = importOption.ShowDialog();
+            importOption.Dispose();
+            if (answer != System.Windows.Forms.DialogResult.OK) return;
 
             if (!fileIo.SelectFileDialog(ref CSessionOption.importInitialFolder, ref CSessionOption.importFile,
                     "Text files (*.txt)|*.txt|All files (*.*)|*.*", true)) return;
@@ -1207,6 +1212,7 @@ namespace Chamki {
 
             if (add.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 this.AfterSiteProcess(true, true);
+            add.Dispose();
 
             return;
         }
@@ -1223,6 +1229,7 @@ namespace Chamki {
             // refreshed.
             if (edit.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 this.AfterSiteProcess(true, false);
+            edit.Dispose();
 
             return;
         }
@@ -1264,6 +1271,7 @@ namespace Chamki {
         {
             CFind find = new CFind(this.siteList);
             find.ShowDialog();
+            find.Dispose();
         }
         
         private void cmdBackBrowser(Object sender, EventArgs e)
