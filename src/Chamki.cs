@@ -198,7 +198,7 @@ class CFileIO
         if (dlgSaveFile.ShowDialog() == DialogResult.OK)
         {
             if (updateInitialFolder == true)
-                initialFolder = dlgSaveFile.FileName;
+                initialFolder = System.IO.Path.GetDirectoryName(dlgSaveFile.FileName);
 
             SaveFileName = dlgSaveFile.FileName;
             return true;
