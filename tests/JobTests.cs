@@ -53,6 +53,13 @@ public class JobTests : Session
     [Fact]
     public void CloseSavesBothListsIntoANewFolderAndTheNextStartShowsThem()
     {
+        // Each writer creates the missing save folder itself.
+        ListView list = NewList("http://one.example/");
+        Assert.True(new CFileIO().WriteOption(list));
+        Directory.Delete(folder, true);
+        Assert.True(new CFileIO().WriteSiteList(list));
+        Directory.Delete(folder, true);
+
         ChamkiForm window = Start();
         Fill(Pads(window), "http://a.example/pad.xml", "http://b.example/pad.xml");
         Fill(Sites(window), "http://one.example/", "http://two.example/", "http://three.example/");
