@@ -67,10 +67,9 @@ namespace Chamki
 
         private void DisposeComponents()
         {
-            Container container = this.components;
-            if (container != null)
+            if (this.components != null)
             {
-                container.Dispose();
+                this.components.Dispose();
             }
         }
 
@@ -84,53 +83,41 @@ namespace Chamki
             this.checkHostNameOnly = new CheckBox();
             this.SuspendLayout();
             this.labelDescription.AutoSize = true;
-            Point point = new Point(6, 9);
-            this.labelDescription.Location = point;
+            this.labelDescription.Location = new Point(6, 9);
             this.labelDescription.Name = "labelDescription";
-            Size size = new Size(29, 13);
-            this.labelDescription.Size = size;
+            this.labelDescription.Size = new Size(29, 13);
             this.labelDescription.TabIndex = 0;
             this.labelDescription.Text = "&Edit:";
-            point = new Point(36, 6);
-            this.textUrl.Location = point;
+            this.textUrl.Location = new Point(36, 6);
             this.textUrl.Name = "textUrl";
-            size = new Size(350, 21);
-            this.textUrl.Size = size;
+            this.textUrl.Size = new Size(350, 21);
             this.textUrl.TabIndex = 1;
-            point = new Point(231, 33);
-            this.buttonOK.Location = point;
+            this.buttonOK.Location = new Point(231, 33);
             this.buttonOK.Name = "buttonOK";
-            size = new Size(75, 23);
-            this.buttonOK.Size = size;
+            this.buttonOK.Size = new Size(75, 23);
             this.buttonOK.TabIndex = 3;
             this.buttonOK.Text = "&OK";
             this.buttonOK.UseVisualStyleBackColor = true;
             this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
             this.buttonCancel.DialogResult = DialogResult.Cancel;
-            point = new Point(311, 33);
-            this.buttonCancel.Location = point;
+            this.buttonCancel.Location = new Point(311, 33);
             this.buttonCancel.Name = "buttonCancel";
-            size = new Size(75, 23);
-            this.buttonCancel.Size = size;
+            this.buttonCancel.Size = new Size(75, 23);
             this.buttonCancel.TabIndex = 4;
             this.buttonCancel.Text = "&Cancel";
             this.buttonCancel.UseVisualStyleBackColor = true;
             this.checkHostNameOnly.AutoSize = true;
-            point = new Point(36, 34);
-            this.checkHostNameOnly.Location = point;
+            this.checkHostNameOnly.Location = new Point(36, 34);
             this.checkHostNameOnly.Name = "checkHostNameOnly";
-            size = new Size(181, 17);
-            this.checkHostNameOnly.Size = size;
+            this.checkHostNameOnly.Size = new Size(181, 17);
             this.checkHostNameOnly.TabIndex = 2;
             this.checkHostNameOnly.Text = "&Hostname only duplication check";
             this.checkHostNameOnly.UseVisualStyleBackColor = true;
             this.AcceptButton = this.buttonOK;
-            SizeF sizeF = new SizeF(6f, 13f);
-            this.AutoScaleDimensions = sizeF;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.CancelButton = this.buttonCancel;
-            size = new Size(398, 65);
-            this.ClientSize = size;
+            this.ClientSize = new Size(398, 65);
             this.Controls.Add(this.checkHostNameOnly);
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonOK);

@@ -56,10 +56,9 @@ namespace Chamki
 
         private void DisposeComponents()
         {
-            Container container = this.components;
-            if (container != null)
+            if (this.components != null)
             {
-                container.Dispose();
+                this.components.Dispose();
             }
         }
 
@@ -74,63 +73,49 @@ namespace Chamki
             this.buttonClose = new Button();
             this.SuspendLayout();
             this.label1.AutoSize = true;
-            Point point = new Point(6, 8);
-            this.label1.Location = point;
+            this.label1.Location = new Point(6, 8);
             this.label1.Name = "label1";
-            Size size = new Size(31, 13);
-            this.label1.Size = size;
+            this.label1.Size = new Size(31, 13);
             this.label1.TabIndex = 0;
             this.label1.Text = "Fin&d:";
-            point = new Point(39, 5);
-            this.textKeyword.Location = point;
+            this.textKeyword.Location = new Point(39, 5);
             this.textKeyword.Name = "textKeyword";
-            size = new Size(357, 21);
-            this.textKeyword.Size = size;
+            this.textKeyword.Size = new Size(357, 21);
             this.textKeyword.TabIndex = 1;
             this.checkHostNameOnly.AutoSize = true;
-            point = new Point(39, 32);
-            this.checkHostNameOnly.Location = point;
+            this.checkHostNameOnly.Location = new Point(39, 32);
             this.checkHostNameOnly.Name = "checkHostNameOnly";
-            size = new Size(128, 17);
-            this.checkHostNameOnly.Size = size;
+            this.checkHostNameOnly.Size = new Size(128, 17);
             this.checkHostNameOnly.TabIndex = 2;
             this.checkHostNameOnly.Text = "Match &hostname only";
             this.checkHostNameOnly.UseVisualStyleBackColor = true;
-            point = new Point(202, 32);
-            this.buttonFind.Location = point;
+            this.buttonFind.Location = new Point(202, 32);
             this.buttonFind.Name = "buttonFind";
-            size = new Size(60, 23);
-            this.buttonFind.Size = size;
+            this.buttonFind.Size = new Size(60, 23);
             this.buttonFind.TabIndex = 3;
             this.buttonFind.Text = "&Find";
             this.buttonFind.UseVisualStyleBackColor = true;
             this.buttonFind.Click += new EventHandler(this.buttonFind_Click);
-            point = new Point(268, 32);
-            this.buttonNext.Location = point;
+            this.buttonNext.Location = new Point(268, 32);
             this.buttonNext.Name = "buttonNext";
-            size = new Size(60, 23);
-            this.buttonNext.Size = size;
+            this.buttonNext.Size = new Size(60, 23);
             this.buttonNext.TabIndex = 4;
             this.buttonNext.Text = "&Next";
             this.buttonNext.UseVisualStyleBackColor = true;
             this.buttonNext.Click += new EventHandler(this.buttonNext_Click);
             this.buttonClose.DialogResult = DialogResult.Cancel;
-            point = new Point(334, 32);
-            this.buttonClose.Location = point;
+            this.buttonClose.Location = new Point(334, 32);
             this.buttonClose.Name = "buttonClose";
-            size = new Size(60, 23);
-            this.buttonClose.Size = size;
+            this.buttonClose.Size = new Size(60, 23);
             this.buttonClose.TabIndex = 5;
             this.buttonClose.Text = "&Close";
             this.buttonClose.UseVisualStyleBackColor = true;
             this.buttonClose.Click += new EventHandler(this.buttonClose_Click);
             this.AcceptButton = this.buttonFind;
-            SizeF sizeF = new SizeF(6f, 13f);
-            this.AutoScaleDimensions = sizeF;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.CancelButton = this.buttonClose;
-            size = new Size(406, 64);
-            this.ClientSize = size;
+            this.ClientSize = new Size(406, 64);
             this.Controls.Add(this.buttonClose);
             this.Controls.Add(this.buttonNext);
             this.Controls.Add(this.buttonFind);

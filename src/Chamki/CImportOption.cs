@@ -53,10 +53,9 @@ namespace Chamki
 
         private void DisposeComponents()
         {
-            Container container = this.components;
-            if (container != null)
+            if (this.components != null)
             {
-                container.Dispose();
+                this.components.Dispose();
             }
         }
 
@@ -68,21 +67,17 @@ namespace Chamki
             this.checkAdd = new CheckBox();
             this.checkHostname = new CheckBox();
             this.SuspendLayout();
-            Point point = new Point(74, 74);
-            this.buttonOK.Location = point;
+            this.buttonOK.Location = new Point(74, 74);
             this.buttonOK.Name = "buttonOK";
-            Size size = new Size(75, 23);
-            this.buttonOK.Size = size;
+            this.buttonOK.Size = new Size(75, 23);
             this.buttonOK.TabIndex = 2;
             this.buttonOK.Text = "&Import";
             this.buttonOK.UseVisualStyleBackColor = true;
             this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
             this.buttonCancel.DialogResult = DialogResult.Cancel;
-            point = new Point(155, 74);
-            this.buttonCancel.Location = point;
+            this.buttonCancel.Location = new Point(155, 74);
             this.buttonCancel.Name = "buttonCancel";
-            size = new Size(75, 23);
-            this.buttonCancel.Size = size;
+            this.buttonCancel.Size = new Size(75, 23);
             this.buttonCancel.TabIndex = 3;
             this.buttonCancel.Text = "&Cancel";
             this.buttonCancel.UseVisualStyleBackColor = true;
@@ -90,32 +85,26 @@ namespace Chamki
             this.checkAdd.AutoSize = true;
             this.checkAdd.Checked = true;
             this.checkAdd.CheckState = CheckState.Checked;
-            point = new Point(13, 13);
-            this.checkAdd.Location = point;
+            this.checkAdd.Location = new Point(13, 13);
             this.checkAdd.Name = "checkAdd";
-            size = new Size(179, 17);
-            this.checkAdd.Size = size;
+            this.checkAdd.Size = new Size(179, 17);
             this.checkAdd.TabIndex = 0;
             this.checkAdd.Text = "&Add new sites to the current list";
             this.checkAdd.UseVisualStyleBackColor = true;
             this.checkHostname.AutoSize = true;
             this.checkHostname.Checked = true;
             this.checkHostname.CheckState = CheckState.Checked;
-            point = new Point(13, 37);
-            this.checkHostname.Location = point;
+            this.checkHostname.Location = new Point(13, 37);
             this.checkHostname.Name = "checkHostname";
-            size = new Size(181, 17);
-            this.checkHostname.Size = size;
+            this.checkHostname.Size = new Size(181, 17);
             this.checkHostname.TabIndex = 1;
             this.checkHostname.Text = "&Hostname only duplication check";
             this.checkHostname.UseVisualStyleBackColor = true;
             this.AcceptButton = this.buttonOK;
-            SizeF sizeF = new SizeF(6f, 13f);
-            this.AutoScaleDimensions = sizeF;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.CancelButton = this.buttonCancel;
-            size = new Size(242, 109);
-            this.ClientSize = size;
+            this.ClientSize = new Size(242, 109);
             this.Controls.Add(this.checkHostname);
             this.Controls.Add(this.checkAdd);
             this.Controls.Add(this.buttonCancel);
