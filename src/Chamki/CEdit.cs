@@ -33,7 +33,7 @@ namespace Chamki
         {
             // Set true only after construction finishes. If any step throws, the finally disposes
             // the half-built form.
-            bool SEHEnabled = false;
+            bool constructed = false;
             try
             {
                 InitializeComponent();
@@ -54,11 +54,11 @@ namespace Chamki
                 this.textUrl.Text = selectedItem;
                 // Selected so that typing replaces the whole address.
                 this.textUrl.SelectAll();
-                SEHEnabled = true;
+                constructed = true;
             }
             finally
             {
-                if (!SEHEnabled)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

@@ -31,7 +31,7 @@ namespace Chamki
 
         public CFind(ListView listControl)
         {
-            bool SEHEnabled = false;
+            bool constructed = false;
             try
             {
                 InitializeComponent();
@@ -43,11 +43,11 @@ namespace Chamki
                     this.textKeyword.Text = CSessionOption.findString;
                 }
                 this.checkHostNameOnly.Checked = CSessionOption.findHostNameOnlyOption;
-                SEHEnabled = true;
+                constructed = true;
             }
             finally
             {
-                if (!SEHEnabled)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

@@ -34,17 +34,17 @@ namespace Chamki
         /// </summary>
         public unsafe CImportOption(bool* clearExisting, bool* hostnameOnly)
         {
-            bool SEHEnabled = false;
+            bool constructed = false;
             try
             {
                 InitializeComponent();
                 this.clearExistingList = clearExisting;
                 this.hostnameOnlyDupCheck = hostnameOnly;
-                SEHEnabled = true;
+                constructed = true;
             }
             finally
             {
-                if (!SEHEnabled)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

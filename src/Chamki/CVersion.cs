@@ -27,18 +27,18 @@ namespace Chamki
 
         public CVersion()
         {
-            bool SEHEnabled = false;
+            bool constructed = false;
             try
             {
                 InitializeComponent();
                 // Replaces the designer placeholder text in textVersion.
                 this.textVersion.Text = "2.2  - trial";
                 this.textSerial.Text = "(No serial No.)";
-                SEHEnabled = true;
+                constructed = true;
             }
             finally
             {
-                if (!SEHEnabled)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
