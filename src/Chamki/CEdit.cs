@@ -214,7 +214,7 @@ namespace Chamki
                 {
                     // The list item is changed only after the duplicate check passes. Cancel
                     // leaves the list untouched.
-                    this.targetListControl.Items[this.currentIndex].Text = this.textUrl.Text.ToString();
+                    this.targetListControl.Items[this.currentIndex].Text = this.textUrl.Text;
                     this.targetListControl.Items[this.currentIndex].Selected = true;
                     this.targetListControl.Items[this.currentIndex].EnsureVisible();
                     this.DialogResult = DialogResult.OK;
